@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Candy : MonoBehaviour {
+
+    GameControll controller;
+
+	// Use this for initialization
+	void Start () {
+        GameObject player = GameObject.FindGameObjectWithTag("GameController");
+        if (player == null)
+        {
+            Debug.LogError("Could not find an object with tag 'Player'.");
+        }
+        controller = player.GetComponent<GameControll>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    void OnTriggerEnter2D(Collider2D coll)
+    {
+        // Only the Player tag collects; 20 is added to candy time, then the candy is removed.
+        if (coll.gameObject.tag == "Player") {
+
+            controller.SendMessage("AddCandyTime", 20);
+
+            Destroy(gameObject);
+
+        }
+    }
+}
