@@ -9,7 +9,7 @@ public class Candy : MonoBehaviour {
         GameObject player = GameObject.FindGameObjectWithTag("GameController");
         if (player == null)
         {
-            Debug.LogError("Could not find an object with tag 'Player'.");
+            Debug.LogError("Could not find an object with tag 'GameController'.");
         }
         controller = player.GetComponent<GameControll>();
 	}
