@@ -4,7 +4,7 @@ public class springplatform: MonoBehaviour
 {
     private Animator animator;
 
-    private bool didLauch;
+    private bool didLaunch;
     void Start()
     {
         animator = transform.GetComponentInChildren<Animator>();
@@ -21,7 +21,7 @@ public class springplatform: MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D coll)
     {
-        if (coll.gameObject.tag == "Player" && coll.gameObject.rigidbody2D != null && !didLauch)
+        if (coll.gameObject.tag == "Player" && coll.gameObject.rigidbody2D != null && !didLaunch)
         {
             animator.SetTrigger("launch_yuki");
             // Clearing velocity first makes the launch the same however fast the player landed.
@@ -31,7 +31,7 @@ public class springplatform: MonoBehaviour
             coll.gameObject.rigidbody2D.AddForce(Vector2.right * 100);
 
             // The flag makes the spring fire only once; later player collisions do nothing.
-            didLauch = true;
+            didLaunch = true;
         }
     }
 
