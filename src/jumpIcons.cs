@@ -4,7 +4,7 @@ public class jumpIcons: MonoBehaviour
 {
     private PlayerMovement playerMovement;
     public Transform player_go;
-    public float jumpsUsed;
+    public float jumpsLeft;
 
     private float boxSize;
 
@@ -28,12 +28,12 @@ public class jumpIcons: MonoBehaviour
 	
 	void Update ()
 	{
-        jumpsUsed = playerMovement.jumpsLeft;
+        jumpsLeft = playerMovement.jumpsLeft;
 	}
 
     void OnGUI()
     {
-        for (int i = 0; i < jumpsUsed; i++) {
+        for (int i = 0; i < jumpsLeft; i++) {
             // Icons step boxSize plus 5 from x=10; with 33 they sit at 10, 48, 86.
             GUI.Box(new Rect(10 + (i * (boxSize+5)), posY, boxSize, boxSize),  string.Empty, jumpIconsBG);
         }
