@@ -6,12 +6,12 @@ public class Candy : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject player = GameObject.FindGameObjectWithTag("GameController");
-        if (player == null)
+        GameObject gameController = GameObject.FindGameObjectWithTag("GameController");
+        if (gameController == null)
         {
             Debug.LogError("Could not find an object with tag 'GameController'.");
         }
-        controller = player.GetComponent<GameControll>();
+        controller = gameController.GetComponent<GameControll>();
 	}
 	
 	// Update is called once per frame
